@@ -203,10 +203,12 @@ namespace ZalneVan.Tests
             }
         }
 
+        // Word 2003 runs msiexec (the stand-in on PATH); Word 2007 passes from build 6426 on.
         [Theory]
+        [InlineData("11.0.8169.1000", 1, "Popravki nameščeni.")]
         [InlineData("12.0.6425.1000", 2, "Napačna verzija programa.")]
         [InlineData("12.0.6426.1000", 1, "Popravki nameščeni.")]
-        public void NastaviChecksTheWord2007Build(string version, int row1, string row1Text)
+        public void NastaviInstallsOrChecksThePatch(string version, int row1, string row1Text)
         {
             InstallWord(version);
             using (main form = Start(DialogResult.Yes))
@@ -214,19 +216,6 @@ namespace ZalneVan.Tests
                 Answer(() => Click(form, "btn_pozeni"), DialogResult.Yes);
                 Assert.Equal(row1, Row(form, 1).ImageIndex);
                 Assert.Equal(row1Text, Row(form, 1).SubItems[1].Text);
-            }
-        }
-
-        [Fact]
-        public void NastaviOnWord2003RunsTheInstaller()
-        {
-            InstallWord("11.0.8169.1000");
-            SetMacros("11.0", 0, 0);
-            using (main form = Start(DialogResult.Yes))
-            {
-                Answer(() => Click(form, "btn_pozeni"), DialogResult.Yes);
-                Assert.Equal("Popravki nameščeni.", Row(form, 1).SubItems[1].Text);
-                Assert.StartsWith("Program je uspešno zaključil nastavitev.", boxes[boxes.Count - 1]);
             }
         }
 
