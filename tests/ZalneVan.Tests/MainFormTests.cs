@@ -134,8 +134,7 @@ namespace ZalneVan.Tests
                 InstallWord(version);
             }
             SetMacros("14.0", accessVbom, vbaWarnings);
-            main form = Start(DialogResult.Yes);
-            using (form)
+            using (main form = Start(DialogResult.Yes))
             {
                 Assert.Equal(new[] { row0, row1, row2 }, new[] { Row(form, 0).ImageIndex, Row(form, 1).ImageIndex, Row(form, 2).ImageIndex });
                 Assert.Equal(row2Text, Row(form, 2).SubItems[1].Text);
