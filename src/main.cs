@@ -269,7 +269,8 @@ namespace ZalneVan
         /// <summary>
         /// The manual opens through its file association, since ProcessStartInfo defaults to shell
         /// execution on this framework. WaitForExit keeps the form unresponsive until that process
-        /// ends.
+        /// ends; when an already running program takes the file, no process starts and there is
+        /// nothing to wait for.
         /// </summary>
         private void btn_pomoc_Click(object sender, EventArgs e)
         {
@@ -283,8 +284,10 @@ namespace ZalneVan
                     Process proc = new Process();
                     proc.StartInfo = startInfo;
 
-                    proc.Start();
-                    proc.WaitForExit();
+                    if (proc.Start())
+                    {
+                        proc.WaitForExit();
+                    }
                 }
                 else
                 {
@@ -416,7 +419,8 @@ namespace ZalneVan
 
         /// <summary>
         /// Opens the attachment with its associated program and blocks the form until that program
-        /// exits. Exceptions from starting or waiting are not caught in this method.
+        /// exits, unless an already running program took the file and no process started.
+        /// Exceptions from starting or waiting are not caught in this method.
         /// </summary>
         private void btn_p1_Click(object sender, EventArgs e)
         {
@@ -428,8 +432,10 @@ namespace ZalneVan
                 Process proc = new Process();
                 proc.StartInfo = startInfo;
 
-                proc.Start();
-                proc.WaitForExit();
+                if (proc.Start())
+                {
+                    proc.WaitForExit();
+                }
             }
             else
             {
@@ -450,8 +456,10 @@ namespace ZalneVan
                 Process proc = new Process();
                 proc.StartInfo = startInfo;
 
-                proc.Start();
-                proc.WaitForExit();
+                if (proc.Start())
+                {
+                    proc.WaitForExit();
+                }
             }
             else
             {
@@ -469,8 +477,10 @@ namespace ZalneVan
                 Process proc = new Process();
                 proc.StartInfo = startInfo;
 
-                proc.Start();
-                proc.WaitForExit();
+                if (proc.Start())
+                {
+                    proc.WaitForExit();
+                }
             }
             else
             {
@@ -488,8 +498,10 @@ namespace ZalneVan
                 Process proc = new Process();
                 proc.StartInfo = startInfo;
 
-                proc.Start();
-                proc.WaitForExit();
+                if (proc.Start())
+                {
+                    proc.WaitForExit();
+                }
             }
             else
             {
