@@ -364,12 +364,21 @@ namespace ZalneVan
                     proc.StartInfo = startInfo;
 
                     // WaitForExit holds the UI thread until msiexec finishes. The row is then
-                    // marked installed whatever the exit code was. /passive shows progress without
-                    // asking the user anything.
+                    // marked installed when msiexec reports success (3010 and 1641: a restart is
+                    // still needed or was started). /passive shows progress without asking the
+                    // user anything.
                     proc.Start();
                     proc.WaitForExit();
-                    lstNastavitve.Items[1].ImageIndex = 1;
-                    lstNastavitve.Items[1].SubItems[1].Text = "Popravki nameščeni.";
+                    if (proc.ExitCode == 0 || proc.ExitCode == 3010 || proc.ExitCode == 1641)
+                    {
+                        lstNastavitve.Items[1].ImageIndex = 1;
+                        lstNastavitve.Items[1].SubItems[1].Text = "Popravki nameščeni.";
+                    }
+                    else
+                    {
+                        lstNastavitve.Items[1].ImageIndex = 2;
+                        lstNastavitve.Items[1].SubItems[1].Text = "Napaka.";
+                    }
                 }
                 else if (WordVersion == "2003")
                 {
@@ -381,8 +390,16 @@ namespace ZalneVan
 
                     proc.Start();
                     proc.WaitForExit();
-                    lstNastavitve.Items[1].ImageIndex = 1;
-                    lstNastavitve.Items[1].SubItems[1].Text = "Popravki nameščeni.";
+                    if (proc.ExitCode == 0 || proc.ExitCode == 3010 || proc.ExitCode == 1641)
+                    {
+                        lstNastavitve.Items[1].ImageIndex = 1;
+                        lstNastavitve.Items[1].SubItems[1].Text = "Popravki nameščeni.";
+                    }
+                    else
+                    {
+                        lstNastavitve.Items[1].ImageIndex = 2;
+                        lstNastavitve.Items[1].SubItems[1].Text = "Napaka.";
+                    }
                 }
                 else if (WordVersion == "2007")
                 {

@@ -202,19 +202,36 @@ namespace ZalneVan.Tests
             }
         }
 
-        // Word 2003 runs msiexec (the stand-in on PATH); Word 2007 passes from build 6426 on.
+        // Word 2002 and 2003 run msiexec, here a script first on PATH that exits with the given
+        // code; Word 2007 passes from build 6426 on.
         [Theory]
-        [InlineData("11.0.8169.1000", 1, "Popravki nameščeni.")]
-        [InlineData("12.0.6425.1000", 2, "Napačna verzija programa.")]
-        [InlineData("12.0.6426.1000", 1, "Popravki nameščeni.")]
-        public void NastaviInstallsOrChecksThePatch(string version, int row1, string row1Text)
+        [InlineData("11.0.8169.1000", 0, 1, "Popravki nameščeni.")]
+        [InlineData("10.0.6612.1000", 1, 2, "Napaka.")]
+        [InlineData("11.0.8169.1000", 1, 2, "Napaka.")]
+        [InlineData("12.0.6425.1000", 0, 2, "Napačna verzija programa.")]
+        [InlineData("12.0.6426.1000", 0, 1, "Popravki nameščeni.")]
+        public void NastaviInstallsOrChecksThePatch(string version, int installerExit, int row1, string row1Text)
         {
             InstallWord(version);
-            using (main form = Start(DialogResult.Yes))
+            string dir = Path.Combine(Path.GetTempPath(), "zalnevan-msiexec");
+            string installer = Path.Combine(dir, "msiexec.exe");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(installer, "#!/bin/sh\nexit " + installerExit + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + installer).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + path);
+            try
             {
-                Answer(() => Click(form, "btn_pozeni"), DialogResult.Yes);
-                Assert.Equal(row1, Row(form, 1).ImageIndex);
-                Assert.Equal(row1Text, Row(form, 1).SubItems[1].Text);
+                using (main form = Start(DialogResult.Yes))
+                {
+                    Answer(() => Click(form, "btn_pozeni"), DialogResult.Yes);
+                    Assert.Equal(row1, Row(form, 1).ImageIndex);
+                    Assert.Equal(row1Text, Row(form, 1).SubItems[1].Text);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
             }
         }
 
