@@ -300,7 +300,7 @@ namespace ZalneVan
             }
         }
 
-        // Hide and Show the Prilogaa buttons
+        // Hide and Show the Priloga buttons
         void HideButtons()
         {
             btn_p1.Visible = false;
