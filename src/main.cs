@@ -364,21 +364,11 @@ namespace ZalneVan
                     proc.StartInfo = startInfo;
 
                     // WaitForExit holds the UI thread until msiexec finishes. The row is then
-                    // marked installed when msiexec reports success (3010 and 1641: a restart is
-                    // still needed or was started). /passive shows progress without asking the
-                    // user anything.
+                    // set from its exit code. /passive shows progress without asking the user
+                    // anything.
                     proc.Start();
                     proc.WaitForExit();
-                    if (proc.ExitCode == 0 || proc.ExitCode == 3010 || proc.ExitCode == 1641)
-                    {
-                        lstNastavitve.Items[1].ImageIndex = 1;
-                        lstNastavitve.Items[1].SubItems[1].Text = "Popravki nameščeni.";
-                    }
-                    else
-                    {
-                        lstNastavitve.Items[1].ImageIndex = 2;
-                        lstNastavitve.Items[1].SubItems[1].Text = "Napaka.";
-                    }
+                    ShowInstallerResult(proc.ExitCode);
                 }
                 else if (WordVersion == "2003")
                 {
@@ -390,16 +380,7 @@ namespace ZalneVan
 
                     proc.Start();
                     proc.WaitForExit();
-                    if (proc.ExitCode == 0 || proc.ExitCode == 3010 || proc.ExitCode == 1641)
-                    {
-                        lstNastavitve.Items[1].ImageIndex = 1;
-                        lstNastavitve.Items[1].SubItems[1].Text = "Popravki nameščeni.";
-                    }
-                    else
-                    {
-                        lstNastavitve.Items[1].ImageIndex = 2;
-                        lstNastavitve.Items[1].SubItems[1].Text = "Napaka.";
-                    }
+                    ShowInstallerResult(proc.ExitCode);
                 }
                 else if (WordVersion == "2007")
                 {
@@ -431,6 +412,24 @@ namespace ZalneVan
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Napaka", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Marks row 1 installed when msiexec reports success: 0, or 3010 and 1641 when a restart
+        /// is still needed or was started. Any other exit code marks it failed.
+        /// </summary>
+        void ShowInstallerResult(int exitCode)
+        {
+            if (exitCode == 0 || exitCode == 3010 || exitCode == 1641)
+            {
+                lstNastavitve.Items[1].ImageIndex = 1;
+                lstNastavitve.Items[1].SubItems[1].Text = "Popravki nameščeni.";
+            }
+            else
+            {
+                lstNastavitve.Items[1].ImageIndex = 2;
+                lstNastavitve.Items[1].SubItems[1].Text = "Napaka.";
             }
         }
 
